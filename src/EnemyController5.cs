@@ -35,9 +35,7 @@ public class EnemyController5 : MonoBehaviour
 				this.enemy [i].active = false;
 				i++;
 			}
-			// The reset fires one step early, so the final pattern entry is never used and the
-			// cycle runs over the first 35 values.
-			if (this.index >= this.pattern.Length - 1) {
+			if (this.index >= this.pattern.Length) {
 				this.index = 0;
 			}
 			// Exactly one enemy is shown per kill; every other enemy was hidden just above.

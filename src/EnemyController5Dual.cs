@@ -33,8 +33,7 @@ public class EnemyController5Dual : MonoBehaviour
 			// Two enemies are spawned per wave, to match EnemyDual.number being reset to 2. If
 			// both draws pick the same index, only one enemy appears.
 			for (int i = 0; i < 2; i++) {		
-				// The last pattern entry is skipped because the wrap check uses Length - 1.
-				if (this.index >= this.pattern.Length - 1) {
+				if (this.index >= this.pattern.Length) {
 					this.index = 0;
 				}
 				int n = this.pattern [this.index++];
