@@ -34,8 +34,8 @@ public static class Example
 		int frames = 0;
 		switch (w.Length > 0 ? w[0] : "") {
 		case "click" when o != null && w.Length == 2:
-			o.SendMessage("OnMouseDown");
-			o.SendMessage("OnMouseUp");
+			o.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+			o.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
 			Application.Frame();
 			break;
 		case "tap" when w.Length == 3 && float.TryParse(w[1], out x) && float.TryParse(w[2], out y):

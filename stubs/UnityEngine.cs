@@ -53,12 +53,12 @@ namespace UnityEngine
 			return components.Find(c => c.GetType().Name == type);
 		}
 
-		public void SendMessage (string method)
+		public void SendMessage (string method, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			bool received = false;
 			foreach (Component c in components.ToArray())
 				received |= c.Call(method);
-			if (!received)
+			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.Log("SendMessage " + method + " has no receiver!");
 		}
 	}
@@ -224,6 +224,12 @@ namespace UnityEngine
 
 	public struct Quaternion
 	{
+	}
+
+	public enum SendMessageOptions
+	{
+		RequireReceiver,
+		DontRequireReceiver
 	}
 
 	public enum KeyCode
