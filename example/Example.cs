@@ -30,19 +30,17 @@ public static class Example
 	{
 		string[] w = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		GameObject o = w.Length > 1 ? GameObject.Find(w[1]) : null;
-		float x = 0, y = 0;
-		int frames = 0;
 		switch (w.Length > 0 ? w[0] : "") {
 		case "click" when o != null && w.Length == 2:
 			o.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
 			o.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
 			Application.Frame();
 			break;
-		case "tap" when w.Length == 3 && float.TryParse(w[1], out x) && float.TryParse(w[2], out y):
+		case "tap" when w.Length == 3 && float.TryParse(w[1], out float x) && float.TryParse(w[2], out float y):
 			Touch(x, y, x);
 			break;
-		case "swipe" when w.Length == 2 && float.TryParse(w[1], out x):
-			Touch(400, 240, 400 + x);
+		case "swipe" when w.Length == 2 && float.TryParse(w[1], out float dx):
+			Touch(400, 240, 400 + dx);
 			break;
 		case "key" when w.Length == 2 && w[1] == "escape":
 			Input.key = KeyCode.Escape;
@@ -52,7 +50,7 @@ public static class Example
 			o.SendMessage(w[2]);
 			Application.Frame();
 			break;
-		case "wait" when w.Length == 2 && int.TryParse(w[1], out frames):
+		case "wait" when w.Length == 2 && int.TryParse(w[1], out int frames):
 			for (; frames > 0; frames--)
 				Application.Frame();
 			break;

@@ -51,7 +51,7 @@ public class Tests
 
 	static string[] Shown ()
 	{
-		return GameObject.scene.Where(o => o.active && o.name.StartsWith("Enemy") && o.name.Length == 6).Select(o => o.name).ToArray();
+		return GameObject.scene.Where(o => o.active && o.tag == "Enemy").Select(o => o.name).ToArray();
 	}
 
 	[Fact]
