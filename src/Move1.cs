@@ -45,8 +45,10 @@ public class Move1 : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update ()
 	{
-		if (Input.GetKeyDown(KeyCode.Escape)) 
+		if (Input.GetKeyDown(KeyCode.Escape)) {
+			Time.timeScale = 1;
 			Application.LoadLevel("SceneSelection");
+		}
 		if (Input.GetMouseButtonDown(0)) {
 			// The screen y is clamped to 5..172 pixels before it is converted to world space.
 			pos.y = Mathf.Clamp(Input.mousePosition.y, 5, 172);
