@@ -23,7 +23,6 @@ public static class Example
 		Application.build = Build;
 		Application.LoadLevel(level);
 		Application.Frame();
-		Application.Frame();
 	}
 
 	public static void Run (string command)

@@ -368,7 +368,8 @@ namespace UnityEngine
 		}
 
 		// One frame: Awake and Start before a behaviour's first Update, Update on each behaviour of
-		// each active object, the coroutines whose wait has passed in scaled time, then a level load.
+		// each active object, the coroutines whose wait has passed in scaled time, then a level load,
+		// whose first frame follows at once, so that no input reaches the new level before it starts.
 		public static void Frame ()
 		{
 			Time.time += Time.timeScale / 60;
@@ -397,6 +398,7 @@ namespace UnityEngine
 				string level = next;
 				next = null;
 				build(level);
+				Frame();
 			}
 		}
 	}
