@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class EnemyDual : MonoBehaviour
@@ -47,7 +46,7 @@ public class EnemyDual : MonoBehaviour
 			AppLovin.ShowInterstitial();
 		}			
 		healthText.text = EnemyDual.health.ToString("f0");
-		print(RuntimeServices.op_Addition("health", EnemyDual.health));
+		print("health" + EnemyDual.health);
 	}
 	
 	public virtual void DeathSound ()

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class Move1 : MonoBehaviour
@@ -37,7 +36,7 @@ public class Move1 : MonoBehaviour
 	{
 		// High scores are stored per level under the key "highScore" plus num, so each scene needs
 		// its own num.
-		highScore = PlayerPrefs.GetInt(RuntimeServices.op_Addition("highScore", num));
+		highScore = PlayerPrefs.GetInt("highScore" + num);
 		pos = transform.position;
 		qTo = transform.rotation;
 	}
@@ -65,16 +64,16 @@ public class Move1 : MonoBehaviour
 			// unconditionally.
 			if (0 == highScore) {
 				highScore = Move1.score;
-				PlayerPrefs.SetInt(RuntimeServices.op_Addition("highScore", num), highScore);
+				PlayerPrefs.SetInt("highScore" + num, highScore);
 			}
 			else if (highScore < Move1.score) {
 				highScore = Move1.score;
-				PlayerPrefs.SetInt(RuntimeServices.op_Addition("highScore", num), highScore);
+				PlayerPrefs.SetInt("highScore" + num, highScore);
 			}
 		}
 		// The value is reloaded from PlayerPrefs every frame, so the label always shows the stored
 		// value.
-		highScore = PlayerPrefs.GetInt(RuntimeServices.op_Addition("highScore", num));
+		highScore = PlayerPrefs.GetInt("highScore" + num);
 		highScoreText.text = highScore.ToString("f0");
 		if (Input.GetMouseButtonUp(0)) {
 			down = false;
