@@ -85,8 +85,8 @@ public class Move1 : MonoBehaviour
 			}
 			// The y value is offset by 100 pixels and clamped to 0..0.7 of the viewport. For
 			// example, a mouse y of 500 on an 1000-pixel screen gives 0.6.
-			float _normalizedScreenY = Mathf.Clamp((Input.mousePosition.y + 100) / Screen.height, 0, 0.7f);
-			transform.position = new Vector3(Input.mousePosition.x / Screen.width + 0.08f, _normalizedScreenY, 10);
+			float normalizedScreenY = Mathf.Clamp((Input.mousePosition.y + 100) / Screen.height, 0, 0.7f);
+			transform.position = new Vector3(Input.mousePosition.x / Screen.width + 0.08f, normalizedScreenY, 10);
 		}
 	}
 	
@@ -95,11 +95,11 @@ public class Move1 : MonoBehaviour
 		// This runs in the same frame as the tap, so GetMouseButtonDown is still true and the hit
 		// test uses that click.
 		if (Input.GetMouseButtonDown(0)) {
-			Vector2 _mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			Collider2D _hitCollider = Physics2D.OverlapPoint(_mousePosition);
-			if (null != _hitCollider
-			    && _hitCollider.transform.tag == "Enemy") {
-				animator = (Animator) _hitCollider.gameObject.GetComponent("Animator");
+			Vector2 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			Collider2D hitCollider = Physics2D.OverlapPoint(mousePosition);
+			if (null != hitCollider
+			    && hitCollider.transform.tag == "Enemy") {
+				animator = (Animator) hitCollider.gameObject.GetComponent("Animator");
 				animator.SetInteger("Hurt", 1);
 				shots++;
 				killsText.text = shots.ToString("f0");
