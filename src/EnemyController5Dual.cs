@@ -39,8 +39,6 @@ public class EnemyController5Dual : MonoBehaviour
 				int n = this.pattern [this.index++];
 				Vector3 position = this.enemy [n].transform.position;
 				position.x = xPos [n];
-				this.enemy [n].transform.position = position;
-				position = this.enemy [n].transform.position;
 				position.y = yPos [n];
 				this.enemy [n].transform.position = position;
 				this.enemy [n].active = true;

@@ -71,14 +71,9 @@ public class EnemyDual : MonoBehaviour
 	
 	public virtual void SetXYPos ()
 	{
-		// Only x is shifted by eneymThreshold; y is written back unchanged.
-		float x = gameObject.transform.position.x + eneymThreshold;
+		// Only x is shifted by eneymThreshold.
 		Vector3 position = gameObject.transform.position;
-		position.x = x;
-		gameObject.transform.position = position;
-		float y = gameObject.transform.position.y;
-		position = gameObject.transform.position;
-		position.y = y;
+		position.x = position.x + eneymThreshold;
 		gameObject.transform.position = position;
 		DeathSound();
 	}
