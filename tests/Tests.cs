@@ -71,22 +71,15 @@ public class Tests
 		Assert.False(Application.isPlaying);
 	}
 
-	[Fact]
-	public void MoreShowsMoreApps ()
+	[Theory]
+	[InlineData("More", "Chartboost showMoreApps")]
+	[InlineData("Rate", "OpenURL https://play.google.com/store/apps/details?id=com.example.shootoutcommando")]
+	public void MoreShowsMoreAppsAndRateOpensTheStorePage (string button, string opened)
 	{
 		Example.Load("MainMenu");
-		Run("click More");
-		Assert.Equal("more", TextureOf("More"));
-		Assert.Contains("Chartboost showMoreApps", output.ToString());
-	}
-
-	[Fact]
-	public void RateOpensTheStorePage ()
-	{
-		Example.Load("MainMenu");
-		Run("click Rate");
-		Assert.Equal("rate", TextureOf("Rate"));
-		Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.example.shootoutcommando", output.ToString());
+		Run("click " + button);
+		Assert.Equal(button.ToLower(), TextureOf(button));
+		Assert.Contains(opened, output.ToString());
 	}
 
 	[Fact]
